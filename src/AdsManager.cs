@@ -244,10 +244,11 @@ public class AdsManager : ReadXML
     
     public void ShareCallback()
     {
-        // The share bonus is paid only while the SharedAlready key is absent.
+        // The share bonus is paid only while the SharedAlready key is absent; paying it stores the key.
         if (!IsShared)
         {
             AddCoins(shareBonus);
+            PlayerPrefs.SetString("SharedAlready", "Done");
         }
     }
 

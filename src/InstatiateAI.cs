@@ -123,22 +123,19 @@ public class InstatiateAI : MonoBehaviour
                         LWaitpos[num].GetComponent<WaitPos>().Slot_Status = WaitPos.SlotStatus.Free;
                         AttackingAI.Add(WaitingAIL[0]); WaitingAIL.Remove(WaitingAIL[0]);
                         LWaitpos[num].GetComponent<WaitPos>().CurrentObj = null;
-                        AttackingAI[0].GetComponent<AIChar_Handler>().MoveTo_Attackpos(AIChar_Generator.myScript.AI_FightPosR.transform);
+                        AttackingAI[AttackingAI.Count - 1].GetComponent<AIChar_Handler>().MoveTo_Attackpos(AIChar_Generator.myScript.AI_FightPosR.transform);
                     }
                 }
             }
             else
             {
-                // With several waiters, a random slot is chosen. That slot might be free, in which
-                // case a null object is added to the attackers.
-                int num1 = Random.Range(0, LWaitpos.Count);
+                // With several waiters, the random waiter num is sent and its slot freed.
+                int num1 = LWaitpos.FindIndex(p => p.GetComponent<WaitPos>().CurrentObj == WaitingAIL[num]);
                 LWaitpos[num1].GetComponent<WaitPos>().Slot_Status = WaitPos.SlotStatus.Free;
                 AttackingAI.Add(LWaitpos[num1].GetComponent<WaitPos>().CurrentObj);
                 WaitingAIL.Remove(LWaitpos[num1].GetComponent<WaitPos>().CurrentObj);
                 LWaitpos[num1].GetComponent<WaitPos>().CurrentObj = null;
-                // The first element of AttackingAI is the one moved, not necessarily the enemy
-                // just added.
-                AttackingAI[0].GetComponent<AIChar_Handler>().MoveTo_Attackpos(AIChar_Generator.myScript.AI_FightPosR.transform);
+                AttackingAI[AttackingAI.Count - 1].GetComponent<AIChar_Handler>().MoveTo_Attackpos(AIChar_Generator.myScript.AI_FightPosR.transform);
             }
 
         }
@@ -158,19 +155,19 @@ public class InstatiateAI : MonoBehaviour
                         RWaitpos[num].GetComponent<WaitPos>().Slot_Status = WaitPos.SlotStatus.Free;
                         AttackingAI.Add(WaitingAIR[0]); WaitingAIR.Remove(WaitingAIR[0]);
                         RWaitpos[num].GetComponent<WaitPos>().CurrentObj = null;
-                        AttackingAI[0].GetComponent<AIChar_Handler>().MoveTo_Attackpos(AIChar_Generator.myScript.AI_FightPosR.transform);
+                        AttackingAI[AttackingAI.Count - 1].GetComponent<AIChar_Handler>().MoveTo_Attackpos(AIChar_Generator.myScript.AI_FightPosR.transform);
                     }
                 }
             }
             else
             {
 
-                int num1 = Random.Range(0, RWaitpos.Count);
+                int num1 = RWaitpos.FindIndex(p => p.GetComponent<WaitPos>().CurrentObj == WaitingAIR[num]);
                 RWaitpos[num1].GetComponent<WaitPos>().Slot_Status = WaitPos.SlotStatus.Free;
                 AttackingAI.Add(RWaitpos[num1].GetComponent<WaitPos>().CurrentObj);
                 WaitingAIR.Remove(RWaitpos[num1].GetComponent<WaitPos>().CurrentObj);
                 RWaitpos[num1].GetComponent<WaitPos>().CurrentObj = null;
-                AttackingAI[0].GetComponent<AIChar_Handler>().MoveTo_Attackpos(AIChar_Generator.myScript.AI_FightPosR.transform);
+                AttackingAI[AttackingAI.Count - 1].GetComponent<AIChar_Handler>().MoveTo_Attackpos(AIChar_Generator.myScript.AI_FightPosR.transform);
             }
 
         }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Drives the tutorial as a chain of steps: each At_ method shows one hint and records the step,
@@ -74,6 +75,17 @@ public class TutorialManager : MonoBehaviour
 
     public void Show_Tut()
     {
+    }
+
+    /// <summary>
+    /// The last step done, or the Skip button: the tutorial is not shown again and the menu opens
+    /// on the game modes.
+    /// </summary>
+    public void End_Tut()
+    {
+        PlayerPrefs.SetString(MyGamePrefs.IsNeedTut, "Done");
+        MyGamePrefs.CameFrom = "Tutorial";
+        SceneManager.LoadScene("Menu");
     }
 
     public void At_Right_Punch()
@@ -175,8 +187,6 @@ public class TutorialManager : MonoBehaviour
 
         if (TutAt == 2)
         {
-            // The left mid kick step at TutAt 6 also waits for Kick_MidR1, and step 8 waits for
-            // LowKickRound_R1 like step 4.
             if (PlayerController.myScript.PlayerState == PlayerController.PlayerAnimStates.Kick_MidR1)
             {
                 Swipe_Right.gameObject.SetActive(false);
@@ -225,7 +235,7 @@ public class TutorialManager : MonoBehaviour
         }
         if (TutAt == 6)
         {
-            if (PlayerController.myScript.PlayerState == PlayerController.PlayerAnimStates.Kick_MidR1)
+            if (PlayerController.myScript.PlayerState == PlayerController.PlayerAnimStates.Kick_MidL1)
             {
                 Swipe_Left.gameObject.SetActive(false);
                 Invoke("At_Left_KiIck_UC", 0.5f);
@@ -255,12 +265,13 @@ public class TutorialManager : MonoBehaviour
                 Invoke("At_Left_KiIck_DC", 0.5f);
             }
         }
-        // Last step: it hides the hint and schedules nothing, so TutAt stays at 8.
+        // Last step: it hides the hint and ends the tutorial.
         if (TutAt == 8)
         {
-            if (PlayerController.myScript.PlayerState == PlayerController.PlayerAnimStates.LowKickRound_R1)
+            if (PlayerController.myScript.PlayerState == PlayerController.PlayerAnimStates.LowKickRound_L1)
             {
                 Swipe_Left_DC.gameObject.SetActive(false);
+                Invoke("End_Tut", 0.5f);
             }
         }
 

@@ -51,7 +51,7 @@ public class Tween_LF : MonoBehaviour
         {
             
                 // The stamina key checked is chosen by the same level grouping as the fighter
-                // shown: F for Lara levels, M2 for Male1 levels, M otherwise.
+                // shown: F for Lara levels, M for Male1 levels, M2 otherwise.
                 if (MyGamePrefs.LaraLevels.Contains(PlayerPrefs.GetInt(MyGamePrefs.Selected_Level)))
                 {
                     if (PlayerPrefs.GetInt(MyGamePrefs.Upgrade_StaminaF) < 5)
@@ -66,7 +66,7 @@ public class Tween_LF : MonoBehaviour
                 {
                     if (MyGamePrefs.Male1Levels.Contains(PlayerPrefs.GetInt(MyGamePrefs.Selected_Level)))
                     {
-                        if (PlayerPrefs.GetInt(MyGamePrefs.Upgrade_StaminaM2) < 5)
+                        if (PlayerPrefs.GetInt(MyGamePrefs.Upgrade_StaminaM) < 5)
                         {
                             if (Tween_UpgradeReminder.myScript != null)
                             {
@@ -76,7 +76,7 @@ public class Tween_LF : MonoBehaviour
                     }
                     else
                     {
-                        if (PlayerPrefs.GetInt(MyGamePrefs.Upgrade_StaminaM) < 5)
+                        if (PlayerPrefs.GetInt(MyGamePrefs.Upgrade_StaminaM2) < 5)
                         {
                             if (Tween_UpgradeReminder.myScript != null)
                             {

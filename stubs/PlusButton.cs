@@ -1,0 +1,27 @@
+// Stand-in for the Android +1 button plug-in: keeps whether the button is shown and prints each change.
+using UnityEngine;
+
+public enum AN_PlusBtnSize { STANDARD }
+
+public enum AN_PlusBtnAnnotation { INLINE }
+
+public class AN_PlusButton
+{
+    public bool isShown { get; private set; }
+
+    public AN_PlusButton(string url, AN_PlusBtnSize size, AN_PlusBtnAnnotation annotation)
+    {
+        isShown = true;
+        Debug.Log("+1 button created for " + url);
+    }
+
+    public void SetGravity(TextAnchor gravity) { }
+
+    public void SetPosition(int x, int y) { }
+
+    public void Show() { isShown = true; Debug.Log("+1 button shown"); }
+
+    public void Hide() { isShown = false; Debug.Log("+1 button hidden"); }
+
+    public void Refresh() { Debug.Log("+1 button refreshed"); }
+}
