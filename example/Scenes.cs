@@ -89,7 +89,8 @@ public static class Scenes
         levels.LevelSet = Child(levels.gameObject, "LevelSet");
         GameObject tile = new GameObject("LevelTile");
         tile.AddComponent<Image>();
-        Fill(tile.AddComponent<LevelDetails>(), 3);
+        // The skip button carries the name MyAdsManager finds it by.
+        Fill(tile.AddComponent<LevelDetails>(), 3).Btn_Skip.name = "Btn_SkipLevel";
         levels.LevelObj = Engine.MakePrefab(tile);
         levels.CreatLevels();
         levels.LevelsObjs = levels.LevelSet.transform.Cast<Transform>().Select(t => t.gameObject).ToArray();
@@ -177,10 +178,13 @@ public static class Scenes
             body.AddComponent<SkinnedMeshRenderer>().materials = new[] { new Material { name = body.name } };
         }
 
-        foreach (Type t in new[] { typeof(Tween_LC), typeof(Tween_LF), typeof(Tween_PlayArea), typeof(Tween_GameResumeLife), typeof(Tween_UpgradeReminder) })
+        foreach (Type t in new[] { typeof(Tween_LC), typeof(Tween_LF), typeof(Tween_PlayArea), typeof(Tween_UpgradeReminder) })
         {
             Fill(Add(t, root), 3);
         }
+        // The resume panel sits on its dimmer, which Tween_Out hides.
+        Tween_GameResumeLife resume = Fill(Add<Tween_GameResumeLife>(root));
+        resume.Panel.transform.SetParent(resume.BlackAlpha.transform);
         Add<LifeBarBoss>(root);
         Add<LineRenderSample>(root);
     }
@@ -236,7 +240,7 @@ public static class Scenes
         foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
         {
             object value = f.GetValue(c);
-            if (value is Array array ? array.Length > 0 : value is IList || value is string || value is UnityEngine.Object o && o != null || value != null && f.FieldType.IsValueType)
+            if (value is Array array ? array.Length > 0 : value is IList || f.FieldType == typeof(string) || value is UnityEngine.Object o && o != null || value != null && f.FieldType.IsValueType)
             {
                 continue;
             }

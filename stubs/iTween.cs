@@ -61,7 +61,7 @@ public class iTween : MonoBehaviour
         }
         float t = time <= 0 ? 1f : Mathf.Clamp01((elapsed - delay) / time);
         Vector3 to = new Vector3(args.ContainsKey("x") ? Number("x") : from.x, args.ContainsKey("y") ? Number("y") : from.y, args.ContainsKey("z") ? Number("z") : from.z);
-        Value = Vector3.Lerp(from, to, t);
+        Value = t >= 1f ? to : Vector3.Lerp(from, to, t);
         if (t >= 1f) Destroy(this);
     }
 }

@@ -48,7 +48,7 @@ public abstract class GameTest : IDisposable
         if (tutorialDone) PlayerPrefs.SetString(MyGamePrefs.IsNeedTut, "Done");
         UnityEngine.SceneManagement.SceneManager.LoadScene("Splash");
         Run("wait 5");
-        Assert.Equal("Menu", Engine.CurrentScene);
+        Assert.True("Menu" == Engine.CurrentScene, Output);
     }
 
     /// <summary>From the menu, through Loading, into the fight scene of the given level (story mode).</summary>

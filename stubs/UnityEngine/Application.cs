@@ -100,24 +100,24 @@ namespace UnityEngine
         public WWW(string url)
         {
             this.url = url;
-            task = Task.Run(async () =>
+            task = Task.CompletedTask;
+            try
             {
-                try
-                {
-                    if (url.StartsWith("http://") || url.StartsWith("https://")) data = await http.GetByteArrayAsync(url);
-                    else if (!url.StartsWith("file://")) failure = "Unsupported URL";
-                }
-                catch (Exception e)
-                {
-                    failure = e.Message;
-                }
-            });
-            // A local file is read at once, as the player does, so it is ready by the coroutine's next frame.
-            if (url.StartsWith("file://"))
-            {
-                try { data = File.ReadAllBytes(new Uri(url).LocalPath); }
-                catch (Exception e) { failure = e.Message; }
+                // A local file is read at once, as the player does, so it is ready by the coroutine's next frame.
+                if (url.StartsWith("file://")) data = File.ReadAllBytes(new Uri(url).LocalPath);
+                else if (url.StartsWith("http://") || url.StartsWith("https://")) task = Fetch();
+                else failure = "Unsupported URL";
             }
+            catch (Exception e)
+            {
+                failure = e.Message;
+            }
+        }
+
+        async Task Fetch()
+        {
+            try { data = await http.GetByteArrayAsync(url); }
+            catch (Exception e) { failure = e.Message; }
         }
 
         public bool isDone { get { return task.IsCompleted; } }
