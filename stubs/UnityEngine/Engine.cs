@@ -19,7 +19,6 @@ namespace UnityEngine
         static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<Invocation> invokes = new List<Invocation>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        static readonly List<KeyValuePair<float, Action>> timers = new List<KeyValuePair<float, Action>>();
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         static readonly List<string> sceneOrder = new List<string>();
         static string pendingScene;
@@ -29,13 +28,13 @@ namespace UnityEngine
         public static readonly List<Exception> Errors = new List<Exception>();
         public static string CurrentScene { get; private set; }
         public static bool Running { get; internal set; } = true;
-        public static int Frame { get; private set; }
+        static int Frame;
 
         /// <summary>Forgets every object, scene, timer and clock value: a fresh start for the host or a test.</summary>
         public static void Reset()
         {
             foreach (var go in objects.ToList()) Kill(go);
-            objects.Clear(); invokes.Clear(); coroutines.Clear(); timers.Clear(); scenes.Clear(); sceneOrder.Clear(); Errors.Clear();
+            objects.Clear(); invokes.Clear(); coroutines.Clear(); scenes.Clear(); sceneOrder.Clear(); Errors.Clear();
             pendingScene = null; CurrentScene = null; Running = true; Frame = 0;
             Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1;
             Input.EndFrame();
@@ -79,11 +78,6 @@ namespace UnityEngine
                 Safe(mb, "Start", null);
             }
             foreach (var mb in Behaviours().Where(b => b.live && b.enabled)) Safe(mb, "Update", null);
-            foreach (var t in timers.Where(t => t.Key <= Time.time).ToList())
-            {
-                timers.Remove(t);
-                Guard(t.Value);
-            }
             foreach (var inv in invokes.Where(i => i.at <= Time.time).ToList())
             {
                 if (!invokes.Contains(inv)) continue;
@@ -199,11 +193,6 @@ namespace UnityEngine
             c.destroyed = true;
         }
 
-        internal static void Later(float delay, Action action)
-        {
-            timers.Add(new KeyValuePair<float, Action>(Time.time + delay, action));
-        }
-
         internal static void AddInvoke(MonoBehaviour target, string method, float delay, float repeat)
         {
             invokes.Add(new Invocation { target = target, method = method, at = Time.time + delay, repeat = repeat });
@@ -212,11 +201,6 @@ namespace UnityEngine
         internal static void CancelInvokes(MonoBehaviour target, string method)
         {
             invokes.RemoveAll(i => i.target == target && (method == null || i.method == method));
-        }
-
-        internal static bool HasInvoke(MonoBehaviour target, string method)
-        {
-            return invokes.Any(i => i.target == target && i.method == method);
         }
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
@@ -300,12 +284,7 @@ namespace UnityEngine
             if (mb.destroyed) return;
             var m = Find(mb.GetType(), name, args?.Length ?? 0);
             if (m == null) return;
-            Guard(() => Call(mb, name, args));
-        }
-
-        static void Guard(Action action)
-        {
-            try { action(); }
+            try { Call(mb, name, args); }
             catch (Exception e) { Report(e); }
         }
 
