@@ -30,7 +30,7 @@ namespace UnityEngine
         public static bool Running { get; internal set; } = true;
         static int Frame;
 
-        /// <summary>Forgets every object, scene, timer and clock value: a fresh start for the host or a test.</summary>
+        /// <summary>Forgets every object, scene, invoke, coroutine and clock value: a fresh start for the host or a test.</summary>
         public static void Reset()
         {
             foreach (var go in objects.ToList()) Kill(go);
@@ -271,6 +271,11 @@ namespace UnityEngine
         {
             var m = Find(mb.GetType(), name, args?.Length ?? 0);
             if (m == null) throw new MissingMethodException(mb.GetType().Name, name);
+            return Invoke(mb, m, args);
+        }
+
+        static object Invoke(MonoBehaviour mb, MethodInfo m, object[] args)
+        {
             var ps = m.GetParameters();
             var actual = new object[ps.Length];
             for (int i = 0; i < ps.Length; i++)
@@ -279,12 +284,13 @@ namespace UnityEngine
             catch (TargetInvocationException e) { throw e.InnerException; }
         }
 
+        /// <summary>Runs a message the script may lack; what it throws is logged, as Unity does.</summary>
         static void Safe(MonoBehaviour mb, string name, object[] args)
         {
             if (mb.destroyed) return;
             var m = Find(mb.GetType(), name, args?.Length ?? 0);
             if (m == null) return;
-            try { Call(mb, name, args); }
+            try { Invoke(mb, m, args); }
             catch (Exception e) { Report(e); }
         }
 
