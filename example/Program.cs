@@ -1,7 +1,10 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 /// <summary>
@@ -32,7 +35,7 @@ public static class Program
         for (float t = 0; t < seconds - 1e-4f; t += FrameTime) Step();
     }
 
-    /// <summary>Runs one typed line: call, tap, swipe, key, wait, show or quit.</summary>
+    /// <summary>Runs one typed line: call, tap, swipe, key, pause, wait, show or quit.</summary>
     public static void Execute(string line)
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -40,10 +43,11 @@ public static class Program
         float[] numbers = words.Skip(1).Select(w => float.TryParse(w, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : 0f).ToArray();
         switch (words[0])
         {
-            case "call": Call(words[1], words.Skip(2).ToArray()); Step(); break;
+            case "call": if (Call(words[1], words.Skip(2).ToArray())) Step(); break;
             case "tap": Touch(new Vector3(numbers[0], numbers[1]), new Vector3(numbers[0], numbers[1])); break;
             case "swipe": Touch(new Vector3(numbers[0], numbers[1]), new Vector3(numbers[2], numbers[3])); break;
             case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true)); Step(); break;
+            case "pause": foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy)) go.SendMessage("OnApplicationPause", bool.Parse(words[1])); Step(); break;
             case "wait": Wait(numbers[0]); break;
             case "show": Show(); break;
             case "quit": Application.Quit(); break;
@@ -61,25 +65,38 @@ public static class Program
         Step();
     }
 
-    /// <summary>Calls a method by name, public or private, as a UI event or a plug-in message does: on the scene's
-    /// first object of that type, or a static method.</summary>
-    public static object Call(string target, string[] args)
+    /// <summary>What a purchase alone reaches, answered by the billing stand-in (unpaid here), and the engine's own
+    /// members, through which a message, an invoke or a pref would reach it: no typed line runs them.</summary>
+    static bool StoreOnly(MethodInfo method)
     {
-        int dot = target.LastIndexOf('.');
-        string typeName = target.Substring(0, dot), methodName = target.Substring(dot + 1);
+        return (method.DeclaringType.Namespace ?? "").StartsWith("UnityEngine")
+            || new[] { "PurchaseSuccess", "PurchasedNoAds", "InAppSucces", "InAppPacks_Succes", "UnlockAll", "BundleSucces_" }.Any(method.Name.StartsWith);
+    }
+
+    /// <summary>Calls a method by name, public or private, as a UI event or a plug-in message does: on the scene's
+    /// first object of that type (Type[N]: its N-th, counted from 1 in scene order), or a static method. A field or
+    /// property is read and printed. Says whether a method ran.</summary>
+    static bool Call(string target, string[] args)
+    {
+        Match parts = Regex.Match(target, @"^(\w+)(?:\[(\d+)\])?\.(\w+)$");
+        if (!parts.Success) throw new ArgumentException("Not Type.Member or Type[N].Member: " + target);
+        string typeName = parts.Groups[1].Value, methodName = parts.Groups[3].Value;
         Type type = new[] { typeof(MonoBehaviour).Assembly, typeof(AdsManager).Assembly }.SelectMany(a => a.GetTypes()).Distinct()
             .FirstOrDefault(t => t.Name == typeName) ?? throw new ArgumentException("No type " + typeName);
-        object instance = null;
-        if (typeof(Component).IsAssignableFrom(type))
-        {
-            instance = Engine.Objects.Select(o => o.GetComponent(type)).FirstOrDefault(c => c != null && c.gameObject.activeInHierarchy)
-                ?? Engine.Objects.Select(o => o.GetComponent(type)).FirstOrDefault(c => c != null)
-                ?? throw new ArgumentException("No " + typeName + " in the scene");
-        }
-        foreach (MethodInfo method in type.GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy)
+        List<Component> found = Engine.Objects.Select(o => o.GetComponent(type)).Where(c => c != null).ToList();
+        Component instance = parts.Groups[2].Success ? found.ElementAtOrDefault(int.Parse(parts.Groups[2].Value) - 1)
+            : found.FirstOrDefault(c => c.gameObject.activeInHierarchy) ?? found.FirstOrDefault();
+        object On(bool isStatic) { return isStatic ? null : instance ?? throw new ArgumentException("No " + target.Substring(0, target.LastIndexOf('.')) + " in the scene"); }
+        const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy;
+        foreach (MethodInfo method in type.GetMethods(all)
             .Where(m => m.Name == methodName && m.GetParameters().Count(p => !p.IsOptional) <= args.Length && m.GetParameters().Length >= args.Length)
             .OrderBy(m => m.GetParameters().Any(p => p.ParameterType.IsEnum)))
         {
+            if (StoreOnly(method))
+            {
+                Console.WriteLine("Refused: purchases answer through the store alone, and the engine's own members are not typed");
+                return false;
+            }
             ParameterInfo[] ps = method.GetParameters();
             object[] values = new object[ps.Length];
             bool fits = true;
@@ -90,13 +107,22 @@ public static class Program
             }
             if (!fits) continue;
             object result;
-            try { result = method.Invoke(method.IsStatic ? null : instance, values); }
-            catch (TargetInvocationException e) { Engine.Report(e.InnerException); return null; }
-            if (result is System.Collections.IEnumerator routine) ((MonoBehaviour)instance).StartCoroutine(routine);
-            else if (method.ReturnType != typeof(void)) Console.WriteLine("=> " + result);
-            return result;
+            try { result = method.Invoke(On(method.IsStatic), values); }
+            catch (TargetInvocationException e) { Engine.Report(e.InnerException); return true; }
+            if (result is IEnumerator routine) ((MonoBehaviour)instance).StartCoroutine(routine);
+            else if (method.ReturnType != typeof(void)) Console.WriteLine("=> " + Printed(result));
+            return true;
         }
-        throw new ArgumentException("No " + methodName + " on " + typeName + " taking " + args.Length + " argument(s)");
+        MemberInfo member = args.Length == 0 ? type.GetField(methodName, all) ?? (MemberInfo)type.GetProperty(methodName, all) : null;
+        if (member == null) throw new ArgumentException("No " + methodName + " on " + typeName + " taking " + args.Length + " argument(s)");
+        var property = member as PropertyInfo;
+        Console.WriteLine("=> " + Printed(property == null ? ((FieldInfo)member).GetValue(On(((FieldInfo)member).IsStatic)) : property.GetValue(On(property.GetMethod.IsStatic))));
+        return false;
+    }
+
+    static string Printed(object value)
+    {
+        return value is IEnumerable items && !(value is string) && !(value is UnityEngine.Object) ? string.Join(", ", items.Cast<object>()) : value + "";
     }
 
     static bool TryConvert(string text, Type type, out object value)
@@ -105,7 +131,12 @@ public static class Program
         try
         {
             if (type.IsEnum) value = Enum.Parse(type, text, true);
-            else if (type == typeof(string)) value = text;
+            else if (type == typeof(string)) value = text == "\"\"" ? string.Empty : text;
+            else if (type == typeof(Vector3))
+            {
+                float[] xyz = text.Split(',').Select(n => float.Parse(n, CultureInfo.InvariantCulture)).ToArray();
+                value = new Vector3(xyz[0], xyz[1], xyz[2]);
+            }
             else if (type == typeof(bool)) value = bool.Parse(text);
             else value = Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
             return true;
@@ -114,7 +145,7 @@ public static class Program
     }
 
     /// <summary>Prints the objects active in the hierarchy and not scaled to nothing: a line per object that
-    /// holds others, naming its leaves and their texts.</summary>
+    /// holds others, naming its leaves, with their texts, positions and images.</summary>
     static void Show()
     {
         Console.WriteLine("Scene " + Engine.CurrentScene + ", " + Time.time.ToString("0.0", CultureInfo.InvariantCulture) + " s, coins " + PlayerPrefs.GetInt(MyGamePrefs.TotalCoins));
@@ -125,18 +156,24 @@ public static class Program
 
     static GameObject[] Children(GameObject go) { return go.transform.Cast<Transform>().Select(t => t.gameObject).Where(Visible).ToArray(); }
 
-    static string Label(GameObject go)
+    /// <summary>An object's text, its position when not (0, 0, 0), and its image's sprite, alpha and fill below 1.</summary>
+    static string Details(GameObject go)
     {
         var text = go.GetComponent<UnityEngine.UI.Text>();
-        return go.name + (text != null && text.text != string.Empty ? " \"" + text.text.Replace("\n", " ") + "\"" : "");
+        var image = go.GetComponent<UnityEngine.UI.Image>();
+        return (text != null && text.text != string.Empty ? " \"" + text.text.Replace("\n", " ") + "\"" : "")
+            + (go.transform.localPosition != Vector3.zero ? " at " + go.transform.localPosition : "")
+            + (image == null ? "" : (image.sprite != null ? " sprite " + image.sprite.name : "")
+                + (image.color.a < 1 ? " alpha " + image.color.a.ToString("0.##", CultureInfo.InvariantCulture) : "")
+                + (image.fillAmount < 1 ? " fill " + image.fillAmount.ToString("0.##", CultureInfo.InvariantCulture) : ""));
     }
 
     static void Show(GameObject go, string path)
     {
-        var leaves = Children(go).Where(c => Children(c).Length == 0).Select(Label)
-            .GroupBy(label => System.Text.RegularExpressions.Regex.Replace(label, " [0-9]+$", " #"))
-            .Select(g => g.Count() > 1 && g.Key.EndsWith("#") ? g.Key.Replace("#", "1.." + g.Count()) : g.First());
-        Console.WriteLine(path + (leaves.Any() ? ": " + string.Join(", ", leaves) : ""));
+        var leaves = Children(go).Where(c => Children(c).Length == 0)
+            .GroupBy(c => (name: Regex.Replace(c.name, " [0-9]+$", " #"), details: Details(c)))
+            .Select(g => (g.Count() > 1 && g.Key.name.EndsWith(" #") ? g.Key.name.Replace(" #", " 1.." + g.Count()) : g.First().name) + g.Key.details);
+        Console.WriteLine(path + Details(go) + (leaves.Any() ? ": " + string.Join(", ", leaves) : ""));
         foreach (GameObject child in Children(go).Where(c => Children(c).Length > 0)) Show(child, path + "/" + child.name);
     }
 }

@@ -31,7 +31,7 @@ public static class Scenes
         }
     }
 
-    /// <summary>The ad, social and analytics objects, kept across loads with AdsManager, and the menu ad.</summary>
+    /// <summary>The ad, social, achievement and analytics objects, kept across loads with AdsManager, and the menu ad.</summary>
     static void Splash()
     {
         var ads = new GameObject("AdsManager");
@@ -41,6 +41,9 @@ public static class Scenes
         {
             ads.AddComponent(t);
         }
+        AchievementUnlockHandler achievements = ads.AddComponent<AchievementUnlockHandler>();
+        achievements.UnlockAtLevels = new[] { 5, 10, 20, 30 };
+        achievements.AchievementIds = achievements.UnlockAtLevels.Select(n => "achievement_level" + n).ToArray();
         Fill(Add<MenuAdHandler>(null));
     }
 
@@ -71,18 +74,21 @@ public static class Scenes
         Fill(tweenMenu);
         tweenMenu.BlackAlpha.SetActive(true);
         tweenMenu.Ttl.transform.localScale = Vector3.zero;
-        foreach (Type t in new[] { typeof(Tween_Mode), typeof(Tween_Credits), typeof(Tween_DailyBonus), typeof(Tween_GotoCoins), typeof(Tween_LaraPopUp),
-            typeof(Tween_Welcome), typeof(Tween_SelectLevel), typeof(Tween_UpgradeM), typeof(Tween_UpgradeF), typeof(Tween_UpgradeM2), typeof(RateShareHandler) })
+        foreach (Type t in new[] { typeof(Tween_Mode), typeof(Tween_Credits), typeof(Tween_DailyBonus), typeof(Tween_GotoCoins), typeof(Tween_Welcome),
+            typeof(Tween_SelectLevel), typeof(Tween_UpgradeM), typeof(Tween_UpgradeF), typeof(Tween_UpgradeM2), typeof(RateShareHandler) })
         {
             Fill(Add(t, root), 3);
+        }
+        // The Lara pop-up's buttons sit on its dimmer, which Tween_Out hides.
+        Tween_LaraPopUp lara = Fill(Add<Tween_LaraPopUp>(root), 3);
+        foreach (GameObject button in lara.Btns)
+        {
+            button.transform.SetParent(lara.BlackAlpha.transform);
         }
 
         DailyBonusManager bonus = Add<DailyBonusManager>(root);
         bonus.BonusCoins = 500;
         bonus.DelayForShowBonus = 2f;
-        AchievementUnlockHandler achievements = Add<AchievementUnlockHandler>(root);
-        achievements.UnlockAtLevels = new[] { 5, 10, 20, 30 };
-        achievements.AchievementIds = achievements.UnlockAtLevels.Select(n => "achievement_level" + n).ToArray();
 
         LevelSelManager levels = Add<LevelSelManager>(root);
         levels.TotalLevels = 30;
@@ -232,7 +238,7 @@ public static class Scenes
     /// <summary>
     /// Fills the component's empty public fields with placeholders under its object: objects, texts, images,
     /// sounds, sprites and materials, arrays of Sizes[name] or size entries, prices, names and bar steps.
-    /// As the scenes hold them, panel buttons and pop-ups start scaled to nothing, and dimmers, hints,
+    /// As the scenes hold them, panel buttons and pop-ups start scaled to nothing, and dimmers (not scaled), hints,
     /// countdown texts and backgrounds to be picked start off.
     /// </summary>
     static T Fill<T>(T c, int size = 5) where T : Component
@@ -269,11 +275,12 @@ public static class Scenes
         if (type == typeof(Sprite)) return new Sprite { name = label };
         if (type == typeof(Material)) return new Material { name = label, color = new Color(i / 10f, 0, 0) };
         GameObject go = Child(owner, label);
-        if (new[] { "Btns", "PopUp", "Panel", "Upgrades_" }.Any(name.Contains))
+        bool dimmer = name.Contains("BlackAlpha");
+        if (!dimmer && new[] { "Btns", "PopUp", "Panel", "Upgrades_" }.Any(name.Contains))
         {
             go.transform.localScale = Vector3.zero;
         }
-        if (new[] { "BlackAlpha", "Text_Count", "LoadingBG", "Tap_", "Swipe_", "BtnSkip", "Btn_Skip", "Btn_PowerFull" }.Any(name.StartsWith))
+        if (dimmer || new[] { "Text_Count", "LoadingBG", "Tap_", "Swipe_", "BtnSkip", "Btn_Skip", "Btn_PowerFull" }.Any(name.StartsWith))
         {
             go.SetActive(false);
         }

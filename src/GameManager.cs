@@ -1,9 +1,10 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
 /// Runs the fight scene: game state and mode, kill and coin texts, the level start, the resume after
-/// a life and the doubled reward.
+/// a life, the doubled reward and the way back to the menu.
 /// </summary>
 public class GameManager : MonoBehaviour
 {
@@ -72,5 +73,15 @@ public class GameManager : MonoBehaviour
     public void DoubleRewardSucces()
     {
         MyAdsManager.myScript.Add_Coins(iRewardCoins);
+    }
+
+    /// <summary>
+    /// The level-complete, level-fail and upgrade-reminder panels' button: the menu opens on the
+    /// panel that _from names (MenuManager.Start).
+    /// </summary>
+    public void BtnAct_Menu(string _from)
+    {
+        MyGamePrefs.CameFrom = _from;
+        SceneManager.LoadScene("Menu");
     }
 }

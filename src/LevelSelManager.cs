@@ -153,11 +153,13 @@ public class LevelSelManager : MonoBehaviour
         Tween_UpgradeM.myScript.Tween_In("Other");
         UpgradeManager.myScript.Players[0].gameObject.SetActive(true);
         UpgradeManager.myScript.Players[1].gameObject.SetActive(false);
+        UpgradeManager.myScript.Players[2].gameObject.SetActive(false);
     }
     public void BtnAct_TimerAttackMode()
     {
         Tween_UpgradeM.myScript.Tween_In("Other");
         UpgradeManager.myScript.Players[0].gameObject.SetActive(true);
         UpgradeManager.myScript.Players[1].gameObject.SetActive(false);
+        UpgradeManager.myScript.Players[2].gameObject.SetActive(false);
     }
 }

@@ -20,13 +20,14 @@ public class Swipe_Controller : MonoBehaviour
 
     void Update()
     {
-        if (!Is_Swipe)
-        {
-            return;
-        }
+        // Kept while swipes are off too, so a touch held across the countdown's end counts from its press.
         if (Input.GetMouseButtonDown(0))
         {
             mv_DownPos = Input.mousePosition;
+        }
+        if (!Is_Swipe)
+        {
+            return;
         }
         if (Input.GetMouseButtonUp(0))
         {

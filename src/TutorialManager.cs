@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Drives the tutorial as a chain of steps: each At_ method shows one hint and records the step,
@@ -84,8 +83,7 @@ public class TutorialManager : MonoBehaviour
     public void End_Tut()
     {
         PlayerPrefs.SetString(MyGamePrefs.IsNeedTut, "Done");
-        MyGamePrefs.CameFrom = "Tutorial";
-        SceneManager.LoadScene("Menu");
+        GameManager.myScript.BtnAct_Menu("Tutorial");
     }
 
     public void At_Right_Punch()

@@ -1,14 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// Lara's upgrade panel. From keeps what opened it: "Level" (the level
-/// select) or "Other" (a game mode).
+/// Lara's upgrade panel, opened from the level select ("Level") or a game
+/// mode ("Other").
 /// </summary>
 public class Tween_UpgradeF : MonoBehaviour
 {
     public static Tween_UpgradeF myScript;
     public GameObject[] Btns;
-    public string From;
 
     void Awake()
     {
@@ -17,7 +16,6 @@ public class Tween_UpgradeF : MonoBehaviour
 
     public void Tween_In(string from)
     {
-        From = from;
         for (int i = 0; i < Btns.Length; ++i)
         {
             iTween.ScaleTo(Btns[i].gameObject, iTween.Hash("x", 1, "y", 1, "time", 0.2f, "delay", (i + 0.1) / 50d, "easeType", iTween.EaseType.linear, "islocal", true));

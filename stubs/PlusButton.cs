@@ -1,4 +1,4 @@
-// Stand-in for the Android +1 button plug-in: keeps whether the button is shown and prints each change.
+// Stand-in for the Android +1 button plug-in: prints each change of the button.
 using UnityEngine;
 
 public enum AN_PlusBtnSize { STANDARD }
@@ -7,11 +7,8 @@ public enum AN_PlusBtnAnnotation { INLINE }
 
 public class AN_PlusButton
 {
-    public bool isShown { get; private set; }
-
     public AN_PlusButton(string url, AN_PlusBtnSize size, AN_PlusBtnAnnotation annotation)
     {
-        isShown = true;
         Debug.Log("+1 button created for " + url);
     }
 
@@ -19,9 +16,9 @@ public class AN_PlusButton
 
     public void SetPosition(int x, int y) { }
 
-    public void Show() { isShown = true; Debug.Log("+1 button shown"); }
+    public void Show() { Debug.Log("+1 button shown"); }
 
-    public void Hide() { isShown = false; Debug.Log("+1 button hidden"); }
+    public void Hide() { Debug.Log("+1 button hidden"); }
 
     public void Refresh() { Debug.Log("+1 button refreshed"); }
 }

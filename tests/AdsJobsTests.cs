@@ -135,6 +135,16 @@ public class AdsJobsTests : GameTest
     }
 
     [Fact]
+    public void TheStart_RefusesAPurchaseAnswer_AndTheEngineMessagesThatReachOne()
+    {
+        ToMenu();
+        Run("call AdsManager.PurchaseSuccess " + AdsManager.Instance.productIds[16].id, "call AdsManager.Invoke PurchasedNoAds 0");
+        Assert.Equal(2, Count(Output, "Refused: purchases answer through the store alone"));
+        Assert.Equal(0, Coins);
+        Assert.False(PlayerPrefs.HasKey("NoAdsRequired"));
+    }
+
+    [Fact]
     public void Bundles_OwnExactlyWhatInAppCheckerTests_SoOnlyTheirOfferHides()
     {
         ToMenu();
@@ -167,6 +177,7 @@ public class AdsJobsTests : GameTest
         Assert.Contains("Enter Promocode To Get 5000 Free, Worth Buy [text field] [Ok] [Cancel]", Output);
         Run("call AdsManager.PromoCallback x");
         Run("call AdsManager.PromoCallback \"\"");
+        Assert.Contains("Promocode entered is :: " + Environment.NewLine, Output);
         Assert.Equal(2, Count(Output, "Toast: Invalid code entered"));
         AdsManager.Instance.promoSuccessCode = "Winter";
         Run("call AdsManager.PromoCallback wINTER");

@@ -153,6 +153,22 @@ public class GameJobsTests : GameTest
         Assert.Equal(new[] { false, true, false }, Tween_LC.myScript.Players.Select(p => p.activeSelf));
         Assert.Contains("player_status LevelComplete=11", Output);
         Assert.Contains("Score Push Here", Output);
+        Assert.Contains("Play Games: achievement achievement_level10 unlocked", Output);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void BackToTheMenu_LCOpensTheLevelSelect_AndLFTheLevelsFightersUpgradeScreen()
+    {
+        ToMenu();
+        ToGame(3);
+        Run("call GameManager.BtnAct_Menu LC", "wait 1");
+        Assert.Equal("Menu", Engine.CurrentScene);
+        Assert.All(Tween_SelectLevel.myScript.Btns, b => Assert.True(Shown(b)));
+        ToGame(3);
+        Run("call GameManager.BtnAct_Menu LF", "wait 1");
+        Assert.All(Tween_UpgradeF.myScript.Btns, b => Assert.True(Shown(b)));
+        Assert.False(Shown(Tween_SelectLevel.myScript.Btns[0]));
         Assert.Empty(Engine.Errors);
     }
 
@@ -246,6 +262,19 @@ public class GameJobsTests : GameTest
         }
         Run("wait 1");
         AssertTutorialDone();
+    }
+
+    [Fact]
+    public void ATouchPressedInTheCountdown_AndReleasedAfterIt_IsATap()
+    {
+        ToMenu();
+        ToGame(1);
+        Input.SetMouse(true, new Vector3(1000, 300));
+        Run("wait 6");
+        Assert.True(Swipe_Controller.myScript.Is_Swipe);
+        Input.SetMouse(false, new Vector3(1000, 300));
+        Program.Step();
+        Assert.Equal(PlayerController.PlayerAnimStates.Puch_R1, PlayerController.myScript.PlayerState);
     }
 
     [Fact]

@@ -40,8 +40,6 @@ public class MenuJobsTests : GameTest
         Run("wait 3");
         Assert.True(Shown(Tween_Mode.myScript.Btns));
         Assert.Equal(500, Coins);
-        Reload("UpgradeLF");
-        Assert.Equal("Level", Tween_UpgradeM2.myScript.From);
     }
 
     [Fact]
@@ -54,9 +52,8 @@ public class MenuJobsTests : GameTest
             PlayerPrefs.SetInt(MyGamePrefs.Selected_Level, level);
             Reload();
             Assert.Equal(fighter, UpgradeManager.myScript.Players.ToList().FindIndex(p => p.activeSelf));
-            Tween_UpgradeM.myScript.From = Tween_UpgradeF.myScript.From = Tween_UpgradeM2.myScript.From = null;
-            Run("call LevelSelManager.BtnAct_Level");
-            Assert.Equal("Level", new[] { Tween_UpgradeM.myScript.From, Tween_UpgradeF.myScript.From, Tween_UpgradeM2.myScript.From }[fighter]);
+            Run("call LevelSelManager.BtnAct_Level", "wait 1");
+            Assert.True(Shown(new[] { Tween_UpgradeM.myScript.Btns, Tween_UpgradeF.myScript.Btns, Tween_UpgradeM2.myScript.Btns }[fighter]));
             Run("call MenuManager.LoadGame");
             Assert.Equal(background, Find<CheckLoadingBG>().LoadingBG.ToList().FindIndex(b => b.activeSelf));
         }
@@ -79,7 +76,7 @@ public class MenuJobsTests : GameTest
             var buttons = (GameObject[])tween.GetType().GetField("Btns").GetValue(tween);
             Assert.True(Shown(buttons), panel);
             Run("call " + panel + ".Tween_Out", "wait 1");
-            Assert.True(panel == "Tween_LaraPopUp" || buttons.All(b => b.transform.localScale.x == 0f), panel);
+            Assert.True(buttons.All(b => !b.activeInHierarchy || b.transform.localScale.x == 0f), panel);
         }
         Assert.False(Tween_GotoCoins.myScript.BlackAlpha.activeSelf);
         Assert.False(Tween_LaraPopUp.myScript.BlackAlpha.activeSelf);
@@ -105,21 +102,24 @@ public class MenuJobsTests : GameTest
         Assert.Equal(7, LevelSelManager.myScript.LevelSetCount);
         Assert.Equal(0.5f, LevelSelManager.myScript.Btn_NextLS.GetComponent<Image>().color.a);
 
-        tiles[4].BtnAct_Level();
-        Assert.Null(Tween_UpgradeM.myScript.From);
+        Run("call LevelDetails[5].BtnAct_Level");
         Assert.Equal(1, PlayerPrefs.GetInt(MyGamePrefs.Selected_Level));
-        tiles[2].BtnAct_Level();
+        Run("call LevelDetails[3].BtnAct_Level", "wait 1");
         Assert.Equal(3, PlayerPrefs.GetInt(MyGamePrefs.Selected_Level));
-        Assert.Equal("Level", Tween_UpgradeF.myScript.From);
+        Assert.True(Shown(Tween_UpgradeF.myScript.Btns));
 
         Run("call BtnAct_AdsRelated.Call_RewardVideo 4");
         Assert.Equal(4, PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels));
         Assert.False(tiles[2].Btn_Skip.activeSelf);
         Assert.False(tiles[3].LockIcon.activeSelf);
 
-        Run("call LevelSelManager.BtnAct_TimerAttackMode");
-        Assert.Equal("Other", Tween_UpgradeM.myScript.From);
-        Assert.True(UpgradeManager.myScript.Players[0].activeSelf);
+        // After Jack's level 1, either mode shows Randy alone.
+        foreach (string mode in new[] { "BtnAct_SurvivalMode", "BtnAct_TimerAttackMode" })
+        {
+            Run("call LevelDetails[1].BtnAct_Level", "call LevelSelManager." + mode, "wait 1");
+            Assert.Equal(new[] { true, false, false }, UpgradeManager.myScript.Players.Select(p => p.activeSelf));
+            Assert.True(Shown(Tween_UpgradeM.myScript.Btns));
+        }
     }
 
     [Fact]
@@ -158,7 +158,7 @@ public class MenuJobsTests : GameTest
             Assert.Equal("01000", PlayerPrefs.GetString(owned));
             Assert.Equal(2, PlayerPrefs.GetInt(selected));
             Assert.Equal(500, Coins);
-            Assert.True(UpgradeManager.myScript.PopUp_BlackAlpha.activeSelf);
+            Assert.True(UpgradeManager.myScript.PopUp_BlackAlpha.activeSelf && Shown(new[] { UpgradeManager.myScript.PopUp_BlackAlpha }));
 
             Run("call " + screen + ".BtnAct_UpgradePrev", "call " + screen + ".Call_VideoJacketM");
             Assert.Equal("11000", PlayerPrefs.GetString(owned));

@@ -187,7 +187,7 @@ namespace UnityEngine
                 if (mb.live) Safe(mb, "OnDisable", null);
                 mb.live = false;
                 StopCoroutines(mb);
-                CancelInvokes(mb, null);
+                invokes.RemoveAll(i => i.target == mb);
                 if (mb.awoken) Safe(mb, "OnDestroy", null);
             }
             c.destroyed = true;
@@ -196,11 +196,6 @@ namespace UnityEngine
         internal static void AddInvoke(MonoBehaviour target, string method, float delay, float repeat)
         {
             invokes.Add(new Invocation { target = target, method = method, at = Time.time + delay, repeat = repeat });
-        }
-
-        internal static void CancelInvokes(MonoBehaviour target, string method)
-        {
-            invokes.RemoveAll(i => i.target == target && (method == null || i.method == method));
         }
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
