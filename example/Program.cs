@@ -168,11 +168,18 @@ public static class Program
                 + (image.fillAmount < 1 ? " fill " + image.fillAmount.ToString("0.##", CultureInfo.InvariantCulture) : ""));
     }
 
+    /// <summary>The numbers that end the names of a group of alike objects: "1..6", or "1,3,4" where some are missing.</summary>
+    static string Numbers(IEnumerable<GameObject> group)
+    {
+        int[] n = group.Select(c => int.Parse(c.name.Substring(c.name.LastIndexOf(' ') + 1))).ToArray();
+        return n.Last() - n.First() == n.Length - 1 ? n.First() + ".." + n.Last() : string.Join(",", n);
+    }
+
     static void Show(GameObject go, string path)
     {
         var leaves = Children(go).Where(c => Children(c).Length == 0)
             .GroupBy(c => (name: Regex.Replace(c.name, " [0-9]+$", " #"), details: Details(c)))
-            .Select(g => (g.Count() > 1 && g.Key.name.EndsWith(" #") ? g.Key.name.Replace(" #", " 1.." + g.Count()) : g.First().name) + g.Key.details);
+            .Select(g => (g.Count() > 1 && g.Key.name.EndsWith(" #") ? g.Key.name.Replace(" #", " " + Numbers(g)) : g.First().name) + g.Key.details);
         Console.WriteLine(path + Details(go) + (leaves.Any() ? ": " + string.Join(", ", leaves) : ""));
         foreach (GameObject child in Children(go).Where(c => Children(c).Length > 0)) Show(child, path + "/" + child.name);
     }
