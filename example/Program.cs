@@ -113,10 +113,10 @@ public static class Program
             else if (method.ReturnType != typeof(void)) Console.WriteLine("=> " + Printed(result));
             return true;
         }
-        MemberInfo member = args.Length == 0 ? type.GetField(methodName, all) ?? (MemberInfo)type.GetProperty(methodName, all) : null;
-        if (member == null) throw new ArgumentException("No " + methodName + " on " + typeName + " taking " + args.Length + " argument(s)");
-        var property = member as PropertyInfo;
-        Console.WriteLine("=> " + Printed(property == null ? ((FieldInfo)member).GetValue(On(((FieldInfo)member).IsStatic)) : property.GetValue(On(property.GetMethod.IsStatic))));
+        FieldInfo field = type.GetField(methodName, all);
+        PropertyInfo property = field == null ? type.GetProperty(methodName, all) : null;
+        if (args.Length > 0 || field == null && property == null) throw new ArgumentException("No " + methodName + " on " + typeName + " taking " + args.Length + " argument(s)");
+        Console.WriteLine("=> " + Printed(field != null ? field.GetValue(On(field.IsStatic)) : property.GetValue(On(property.GetMethod.IsStatic))));
         return false;
     }
 
