@@ -1,4 +1,4 @@
-// Stand-in for the iTween asset-store script: ScaleTo, MoveTo and RotateTo move the given axes to their targets over time, after delay (linear easing).
+// Stand-in for the iTween asset-store script: ScaleTo, MoveTo and RotateTo move the given axes to their targets over time, after delay (linear easing); a tween that begins ends the begun ones of its kind on that object.
 using System;
 using System.Collections;
 using UnityEngine;
@@ -58,6 +58,8 @@ public class iTween : MonoBehaviour
         {
             begun = true;
             from = Value;
+            foreach (var c in gameObject.components.ToArray())
+                if (c is iTween other && other != this && other.kind == kind && other.begun) Destroy(other);
         }
         float t = time <= 0 ? 1f : Mathf.Clamp01((elapsed - delay) / time);
         Vector3 to = new Vector3(args.ContainsKey("x") ? Number("x") : from.x, args.ContainsKey("y") ? Number("y") : from.y, args.ContainsKey("z") ? Number("z") : from.z);
