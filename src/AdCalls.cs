@@ -67,7 +67,8 @@ public class AdCalls : MonoBehaviour {
 		}
 		
 		// The first repeat runs 3 s after this call, then every 2 s, so the button follows sign-in
-		// changes made elsewhere.
+		// changes made elsewhere; a poll started by an earlier call is replaced.
+		CancelInvoke("CheckSignInText");
 		InvokeRepeating("CheckSignInText", 3.0f, 2.0f);
 	}
 

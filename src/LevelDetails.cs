@@ -69,7 +69,7 @@ public class LevelDetails : MonoBehaviour
                 {
                     char[] fails = PlayerPrefs.GetString(MyGamePrefs.Level_FailsCount).ToCharArray();
                     int count = TypeCasting.CharToInt(fails[LevelNo - 1]);
-                    if (count >= 2)
+                    if (count >= 2 && Btn_Skip != null)
                     {
                         Btn_Skip.gameObject.SetActive(true);
                     }

@@ -217,6 +217,7 @@ private void Call_MenuAd()
 
         }
 
+        CancelInvoke("CheckSignInText");
         InvokeRepeating("CheckSignInText", 3f, 2f);
     }
     public void CheckSignInText()

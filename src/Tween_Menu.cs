@@ -78,8 +78,7 @@ public class Tween_Menu : MonoBehaviour
     public void Tween_Out()
     {
         iTween.ScaleTo(Ttl.gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.1f, "delay", 0f, "easeType", iTween.EaseType.linear, "islocal", true));
-        // Skips the last button, which therefore keeps its scale when the menu closes.
-        for (int i = 0; i < Btns.Length - 1; ++i)
+        for (int i = 0; i < Btns.Length; ++i)
         {
             iTween.ScaleTo(Btns[i].gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.1f, "delay", (i + 0.1f) / 50f, "easeType", iTween.EaseType.linear, "islocal", true));
         }

@@ -27,6 +27,7 @@ public class MenuJobsTests : GameTest
         Assert.True(Shown(Tween_Menu.myScript.Btns));
         Assert.True(Shown(Tween_Welcome.myScript.Btns));
         Assert.Equal(0, Coins);
+        Assert.Empty(Engine.Errors);
 
         Reload("LC");
         Run("wait 3");
@@ -65,6 +66,7 @@ public class MenuJobsTests : GameTest
         ToMenu();
         Run("call Tween_Menu.Tween_Out", "call Tween_Menu.Char_Out", "wait 1");
         Assert.Equal(0f, Tween_Menu.myScript.Ttl.transform.localScale.x);
+        Assert.All(Tween_Menu.myScript.Btns, b => Assert.Equal(0f, b.transform.localScale.x));
         Assert.Equal(-100f, Tween_Menu.myScript.Players[2].transform.localPosition.x);
         Run("call Tween_Menu.Tween_DirectMenu", "wait 1");
         Assert.True(Shown(Tween_Menu.myScript.Btns));

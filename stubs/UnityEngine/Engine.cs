@@ -198,6 +198,11 @@ namespace UnityEngine
             invokes.Add(new Invocation { target = target, method = method, at = Time.time + delay, repeat = repeat });
         }
 
+        internal static void CancelInvoke(MonoBehaviour target, string method)
+        {
+            invokes.RemoveAll(i => i.target == target && i.method == method);
+        }
+
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
             var co = new Coroutine { owner = owner };
