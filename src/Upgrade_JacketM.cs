@@ -102,8 +102,6 @@ public class Upgrade_JacketM : MonoBehaviour {
 	/// </summary>
 	public void Set_UpgradeJacket()
 	{
-		char[] Arr_Upgrades = PlayerPrefs.GetString (MyGamePrefs.Upgrade_JacketsM).ToCharArray ();
-		
 		if (PlayerPrefs.GetInt (MyGamePrefs.Upgrade_JacketsM_Sel) != 0) {
 			
 			Count_IJacket = PlayerPrefs.GetInt (MyGamePrefs.Upgrade_JacketsM_Sel);
@@ -250,9 +248,9 @@ public class Upgrade_JacketM : MonoBehaviour {
 		
 		// Takes one from the remaining count; a stored '3' becomes '2' and the player is told to
 		// watch two more.
-		int statehandl_Int = TypeCasting.CharToInt(Arr_UnlockVideo[Count_IJacket-1]) ;
-		statehandl_Int -- ;
-		Arr_UnlockVideo [Count_IJacket-1] = TypeCasting.IntToChar ( statehandl_Int , 0) ;
+		int VideosLeft = TypeCasting.CharToInt(Arr_UnlockVideo[Count_IJacket-1]) ;
+		VideosLeft -- ;
+		Arr_UnlockVideo [Count_IJacket-1] = TypeCasting.IntToChar ( VideosLeft , 0) ;
 		
 		PlayerPrefs.SetString (VideoCount_JacketMPref, new string(Arr_UnlockVideo));
 		

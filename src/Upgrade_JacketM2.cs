@@ -105,8 +105,6 @@ public class Upgrade_JacketM2 : MonoBehaviour {
 	/// </summary>
 	public void Set_UpgradeJacket()
 	{
-		char[] Arr_Upgrades = PlayerPrefs.GetString (MyGamePrefs.Upgrade_JacketsM2).ToCharArray ();
-		
 		if (PlayerPrefs.GetInt (MyGamePrefs.Upgrade_JacketsM2_Sel) != 0) {
 			
 			Count_IJacket = PlayerPrefs.GetInt (MyGamePrefs.Upgrade_JacketsM2_Sel);
@@ -251,9 +249,9 @@ public class Upgrade_JacketM2 : MonoBehaviour {
 		
 		// Takes one from the remaining count; a stored '3' becomes '2' and the player is told to
 		// watch two more.
-		int statehandl_Int = TypeCasting.CharToInt(Arr_UnlockVideo[Count_IJacket-1]) ;
-		statehandl_Int -- ;
-		Arr_UnlockVideo [Count_IJacket-1] = TypeCasting.IntToChar ( statehandl_Int , 0) ;
+		int VideosLeft = TypeCasting.CharToInt(Arr_UnlockVideo[Count_IJacket-1]) ;
+		VideosLeft -- ;
+		Arr_UnlockVideo [Count_IJacket-1] = TypeCasting.IntToChar ( VideosLeft , 0) ;
 		
 		PlayerPrefs.SetString (VideoCount_JacketM2Pref, new string(Arr_UnlockVideo));
 		

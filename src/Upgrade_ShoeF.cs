@@ -109,8 +109,6 @@ public class Upgrade_ShoeF : MonoBehaviour {
 	/// </summary>
 	public void Set_UpgradeShoe()
 	{
-		char[] Arr_Upgrades = PlayerPrefs.GetString (MyGamePrefs.Upgrade_ShoeF).ToCharArray ();
-		
 		if (PlayerPrefs.GetInt (MyGamePrefs.Upgrade_ShoeF_Sel) != 0) {
 			
 			Count_IShoe = PlayerPrefs.GetInt (MyGamePrefs.Upgrade_ShoeF_Sel);
@@ -255,9 +253,9 @@ public class Upgrade_ShoeF : MonoBehaviour {
 		char[] Arr_UnlockVideo = PlayerPrefs.GetString (VideoCount_ShoeMPrefF).ToCharArray ();
 		
 		// Takes one from the remaining count; a stored '2' becomes '1'.
-		int statehandl_Int = TypeCasting.CharToInt(Arr_UnlockVideo[Count_IShoe-1]) ;
-		statehandl_Int -- ;
-		Arr_UnlockVideo [Count_IShoe-1] = TypeCasting.IntToChar ( statehandl_Int , 0) ;
+		int VideosLeft = TypeCasting.CharToInt(Arr_UnlockVideo[Count_IShoe-1]) ;
+		VideosLeft -- ;
+		Arr_UnlockVideo [Count_IShoe-1] = TypeCasting.IntToChar ( VideosLeft , 0) ;
 		
 		PlayerPrefs.SetString (VideoCount_ShoeMPrefF, new string(Arr_UnlockVideo));
 		

@@ -89,8 +89,6 @@ public class Upgrade_ShoeM2 : MonoBehaviour
 	
 	public void Set_UpgradeShoe()
 	{
-		char[] Prefblock=PlayerPrefs.GetString(MyGamePrefs.Upgrade_ShoeM2).ToCharArray();
-		
 		// A saved selection of 0 means nothing was equipped yet, so the page opens on shoe 1.
 		if(PlayerPrefs.GetInt(MyGamePrefs.Upgrade_ShoeM2_Sel)!=0)
 		{
@@ -237,11 +235,11 @@ public class Upgrade_ShoeM2 : MonoBehaviour
     public void VidoeSucceseCheck_ShoeM()
     {
     	char[] UnlockVideoCounts=PlayerPrefs.GetString(VideoCount_ShoeM2Pref).ToCharArray();
-		int GetValue=TypeCasting.CharToInt(UnlockVideoCounts[Count_IShoe-1]);
+		int VideosLeft=TypeCasting.CharToInt(UnlockVideoCounts[Count_IShoe-1]);
         
-        GetValue--;
+        VideosLeft--;
         
-        UnlockVideoCounts[Count_IShoe-1]=TypeCasting.IntToChar(GetValue,0);
+        UnlockVideoCounts[Count_IShoe-1]=TypeCasting.IntToChar(VideosLeft,0);
         
         PlayerPrefs.SetString(VideoCount_ShoeM2Pref,new string(UnlockVideoCounts));
 

@@ -132,11 +132,11 @@ public class Upgrade_StaminaF : MonoBehaviour
     public void VidoeSucceseCheck_StaminaM()
     {
     	char[] UnlockVideoCounts=PlayerPrefs.GetString(VideoCount_StaminaMPrefF).ToCharArray();
-		int GetValue=TypeCasting.CharToInt(UnlockVideoCounts[CurrentStamina]);
+		int VideosLeft=TypeCasting.CharToInt(UnlockVideoCounts[CurrentStamina]);
         
-        GetValue--;
+        VideosLeft--;
         
-        UnlockVideoCounts[CurrentStamina]=TypeCasting.IntToChar(GetValue,0);
+        UnlockVideoCounts[CurrentStamina]=TypeCasting.IntToChar(VideosLeft,0);
         
         PlayerPrefs.SetString(VideoCount_StaminaMPrefF,new string(UnlockVideoCounts));
 

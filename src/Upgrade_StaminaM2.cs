@@ -133,11 +133,11 @@ public class Upgrade_StaminaM2 : MonoBehaviour
     public void VidoeSucceseCheck_StaminaM()
     {
     	char[] UnlockVideoCounts=PlayerPrefs.GetString(VideoCount_StaminaM2Pref).ToCharArray();
-		int GetValue=TypeCasting.CharToInt(UnlockVideoCounts[CurrentStamina]);
+		int VideosLeft=TypeCasting.CharToInt(UnlockVideoCounts[CurrentStamina]);
         
-        GetValue--;
+        VideosLeft--;
         
-        UnlockVideoCounts[CurrentStamina]=TypeCasting.IntToChar(GetValue,0);
+        UnlockVideoCounts[CurrentStamina]=TypeCasting.IntToChar(VideosLeft,0);
         
         PlayerPrefs.SetString(VideoCount_StaminaM2Pref,new string(UnlockVideoCounts));
 
