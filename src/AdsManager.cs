@@ -534,14 +534,14 @@ public class AdsManager : ReadXML
         }
     }
 
-    void ShowAds(int num)
+    void ShowAds(int page)
     {
 		// A no-ads purchase stops all interstitials here.
 		if (isPurchasedNoads ()) {
 			return;
 		}
         // A page shows an ad only if its number appears in the placement lists, matched as text.
-        if (admobPlacementsInfo.Contains(num.ToString()) && otherAdsPlacementsInfo.Contains(num.ToString()))
+        if (admobPlacementsInfo.Contains(page.ToString()) && otherAdsPlacementsInfo.Contains(page.ToString()))
         {
             if (alternativeAdsString == string.Empty || alternativeAdsString == "admob")
             {
@@ -552,7 +552,7 @@ public class AdsManager : ReadXML
                 AdmobHandler.Instance.ShowIntersitial();
             }
         }
-        else if (admobPlacementsInfo.Contains(num.ToString()))
+        else if (admobPlacementsInfo.Contains(page.ToString()))
         {
             if (alternativeAdsString == string.Empty || alternativeAdsString == "admob")
             {
@@ -564,7 +564,7 @@ public class AdsManager : ReadXML
                 AdmobHandler.Instance.ShowIntersitial();
             }
         }
-        else if (otherAdsPlacementsInfo.Contains(num.ToString()))
+        else if (otherAdsPlacementsInfo.Contains(page.ToString()))
         {
         }
 

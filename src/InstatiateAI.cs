@@ -75,9 +75,8 @@ public class InstatiateAI : MonoBehaviour
     /// </summary>
     public void Attack()
     {
-        int number;
         // Gives 0 or 1, since the int upper bound is exclusive.
-        number = Random.Range(0, 2);
+        int number = Random.Range(0, 2);
         if(WaitingAIL.Count > 0 && WaitingAIR.Count > 0)
         {
             if (number == 0)
@@ -112,29 +111,28 @@ public class InstatiateAI : MonoBehaviour
     {
         if (WaitingAIL.Count != 0)
         {
-            int num = Random.Range(0, WaitingAIL.Count);
+            int waiter = Random.Range(0, WaitingAIL.Count);
             if (WaitingAIL.Count == 1)
             {
                 for (int j = 0; j < LWaitpos.Count; j++)
                 {
                     if (LWaitpos[j].GetComponent<WaitPos>().CurrentObj != null)
                     {
-                        num = j;
-                        LWaitpos[num].GetComponent<WaitPos>().Slot_Status = WaitPos.SlotStatus.Free;
+                        LWaitpos[j].GetComponent<WaitPos>().Slot_Status = WaitPos.SlotStatus.Free;
                         AttackingAI.Add(WaitingAIL[0]); WaitingAIL.Remove(WaitingAIL[0]);
-                        LWaitpos[num].GetComponent<WaitPos>().CurrentObj = null;
+                        LWaitpos[j].GetComponent<WaitPos>().CurrentObj = null;
                         AttackingAI[AttackingAI.Count - 1].GetComponent<AIChar_Handler>().MoveTo_Attackpos(AIChar_Generator.myScript.AI_FightPosR.transform);
                     }
                 }
             }
             else
             {
-                // With several waiters, the random waiter num is sent and its slot freed.
-                int num1 = LWaitpos.FindIndex(p => p.GetComponent<WaitPos>().CurrentObj == WaitingAIL[num]);
-                LWaitpos[num1].GetComponent<WaitPos>().Slot_Status = WaitPos.SlotStatus.Free;
-                AttackingAI.Add(LWaitpos[num1].GetComponent<WaitPos>().CurrentObj);
-                WaitingAIL.Remove(LWaitpos[num1].GetComponent<WaitPos>().CurrentObj);
-                LWaitpos[num1].GetComponent<WaitPos>().CurrentObj = null;
+                // With several waiters, the random waiter is sent and its slot freed.
+                int slot = LWaitpos.FindIndex(p => p.GetComponent<WaitPos>().CurrentObj == WaitingAIL[waiter]);
+                LWaitpos[slot].GetComponent<WaitPos>().Slot_Status = WaitPos.SlotStatus.Free;
+                AttackingAI.Add(LWaitpos[slot].GetComponent<WaitPos>().CurrentObj);
+                WaitingAIL.Remove(LWaitpos[slot].GetComponent<WaitPos>().CurrentObj);
+                LWaitpos[slot].GetComponent<WaitPos>().CurrentObj = null;
                 AttackingAI[AttackingAI.Count - 1].GetComponent<AIChar_Handler>().MoveTo_Attackpos(AIChar_Generator.myScript.AI_FightPosR.transform);
             }
 
@@ -144,17 +142,16 @@ public class InstatiateAI : MonoBehaviour
     {
         if (WaitingAIR.Count != 0)
         {
-            int num = Random.Range(0, WaitingAIR.Count);
+            int waiter = Random.Range(0, WaitingAIR.Count);
             if (WaitingAIR.Count == 1)
             {
                 for (int j = 0; j < RWaitpos.Count; j++)
                 {
                     if (RWaitpos[j].GetComponent<WaitPos>().CurrentObj != null)
                     {
-                        num = j;
-                        RWaitpos[num].GetComponent<WaitPos>().Slot_Status = WaitPos.SlotStatus.Free;
+                        RWaitpos[j].GetComponent<WaitPos>().Slot_Status = WaitPos.SlotStatus.Free;
                         AttackingAI.Add(WaitingAIR[0]); WaitingAIR.Remove(WaitingAIR[0]);
-                        RWaitpos[num].GetComponent<WaitPos>().CurrentObj = null;
+                        RWaitpos[j].GetComponent<WaitPos>().CurrentObj = null;
                         AttackingAI[AttackingAI.Count - 1].GetComponent<AIChar_Handler>().MoveTo_Attackpos(AIChar_Generator.myScript.AI_FightPosR.transform);
                     }
                 }
@@ -162,11 +159,11 @@ public class InstatiateAI : MonoBehaviour
             else
             {
 
-                int num1 = RWaitpos.FindIndex(p => p.GetComponent<WaitPos>().CurrentObj == WaitingAIR[num]);
-                RWaitpos[num1].GetComponent<WaitPos>().Slot_Status = WaitPos.SlotStatus.Free;
-                AttackingAI.Add(RWaitpos[num1].GetComponent<WaitPos>().CurrentObj);
-                WaitingAIR.Remove(RWaitpos[num1].GetComponent<WaitPos>().CurrentObj);
-                RWaitpos[num1].GetComponent<WaitPos>().CurrentObj = null;
+                int slot = RWaitpos.FindIndex(p => p.GetComponent<WaitPos>().CurrentObj == WaitingAIR[waiter]);
+                RWaitpos[slot].GetComponent<WaitPos>().Slot_Status = WaitPos.SlotStatus.Free;
+                AttackingAI.Add(RWaitpos[slot].GetComponent<WaitPos>().CurrentObj);
+                WaitingAIR.Remove(RWaitpos[slot].GetComponent<WaitPos>().CurrentObj);
+                RWaitpos[slot].GetComponent<WaitPos>().CurrentObj = null;
                 AttackingAI[AttackingAI.Count - 1].GetComponent<AIChar_Handler>().MoveTo_Attackpos(AIChar_Generator.myScript.AI_FightPosR.transform);
             }
 

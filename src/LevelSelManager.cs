@@ -27,8 +27,7 @@ public class LevelSelManager : MonoBehaviour
     /// </summary>
     public void CreatLevels()
     {
-        int iTotalLvl = TotalLevels;
-        for (int i = 0; i < iTotalLvl; i++)
+        for (int i = 0; i < TotalLevels; i++)
         {
            
             GameObject Go_Lvl = Instantiate(LevelObj,LevelSet.transform);

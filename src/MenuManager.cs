@@ -270,7 +270,7 @@ private void Call_MenuAd()
     /// </summary>
     public void SetCoins(int _Cash)
     {
-        int CurrentCash = PlayerPrefs.GetInt(MyGamePrefs.TotalCoins); ;
+        int CurrentCash = PlayerPrefs.GetInt(MyGamePrefs.TotalCoins);
         int TempCash = _Cash + CurrentCash;
         PlayerPrefs.SetInt(MyGamePrefs.TotalCoins, TempCash);
         SetCoinsText();

@@ -99,10 +99,10 @@ public class Tween_LF : MonoBehaviour
         // the string unchanged.
         if (PlayerPrefs.GetInt(MyGamePrefs.Selected_Level) == PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels))//Top Level Only
         {
-            int temp = TypeCasting.CharToInt(MyChar[PlayerPrefs.GetInt(MyGamePrefs.Selected_Level) - 1]);
-            temp++;
+            int count = TypeCasting.CharToInt(MyChar[PlayerPrefs.GetInt(MyGamePrefs.Selected_Level) - 1]);
+            count++;
             // The incremented count is written back as a single character through TypeCasting.
-            MyChar[PlayerPrefs.GetInt(MyGamePrefs.Selected_Level) - 1] = TypeCasting.IntToChar(temp, 0);
+            MyChar[PlayerPrefs.GetInt(MyGamePrefs.Selected_Level) - 1] = TypeCasting.IntToChar(count, 0);
             PlayerPrefs.SetString(MyGamePrefs.Level_FailsCount, new string(MyChar));
 
             char[] MyChar2 = PlayerPrefs.GetString(MyGamePrefs.Level_FailsCount).ToCharArray();
