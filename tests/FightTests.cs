@@ -3,8 +3,8 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 20-29: the fight scene, then the mended slips and the rules those jobs rest on.</summary>
-public class GameJobsTests : GameTest
+/// <summary>The fight scene: its level, countdown, moves, tutorial, formation, timer, end panels and camera.</summary>
+public class FightTests : GameTest
 {
     static bool Shown(GameObject go) { return go.activeInHierarchy && go.transform.localScale == new Vector3(1, 1, go.transform.localScale.z); }
 
@@ -221,8 +221,6 @@ public class GameJobsTests : GameTest
         Assert.Empty(Engine.Errors);
     }
 
-    // Mended slips.
-
     [Fact]
     public void ThreeFailsOnAMale1Level_RemindWhenRandysStaminaIsUnderFive()
     {
@@ -303,8 +301,6 @@ public class GameJobsTests : GameTest
         Assert.Equal(4, ai.AttackingAI.Distinct().Count());
         Assert.Empty(Engine.Errors);
     }
-
-    // Rules the jobs rest on.
 
     [Fact]
     public void OutsideStory_TheThemeFollowsTheUnlockedLevel_AndKillsShowAlone()

@@ -5,8 +5,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 1-12: splash, ads, videos, purchases, prices, promo code, rate, share, quit, more games, social, coins.</summary>
-public class AdsJobsTests : GameTest
+/// <summary>Splash, ads, videos, purchases, prices, promo code, rate, share, quit, more games, social, coins.</summary>
+public class AdsTests : GameTest
 {
     static int Coins { get { return PlayerPrefs.GetInt(MyGamePrefs.TotalCoins); } }
 

@@ -3,8 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 13-19: menu start, panels, level select, starting a game, upgrade screens.</summary>
-public class MenuJobsTests : GameTest
+/// <summary>Menu start, panels, level select, starting a game, upgrade screens.</summary>
+public class MenuTests : GameTest
 {
     static int Coins { get { return PlayerPrefs.GetInt(MyGamePrefs.TotalCoins); } }
 
