@@ -189,7 +189,7 @@ public class AdsManager : ReadXML
         Debug.Log("Promocode entered is :: " + enteredCode);
         // The match ignores case, and an empty promoSuccessCode never matches, so no input can
         // claim coins then.
-        if ((!String.IsNullOrEmpty(promoSuccessCode.ToLower()) && enteredCode.ToLower().Equals(promoSuccessCode.ToLower())))
+        if (!String.IsNullOrEmpty(promoSuccessCode.ToLower()) && enteredCode.ToLower().Equals(promoSuccessCode.ToLower()))
         {
             ShowToast("Promo Code applied successfully! \nCongratulations " + promocoins + " Coins added!!");
             AddCoins(promocoins);

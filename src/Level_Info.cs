@@ -24,7 +24,7 @@ public class Level_Info : MonoBehaviour
 
     public float mf_LevelTime = 0;
 
-    [HeaderAttribute("AI_Power of this Level")]
+    [Header("AI_Power of this Level")]
     public int mi_AIPower = 0;
 
 

@@ -69,7 +69,7 @@ public class Tween_LC : MonoBehaviour
         }
         else
         {
-            if ((MyGamePrefs.Male1Levels.Contains(PlayerPrefs.GetInt(MyGamePrefs.Selected_Level))))
+            if (MyGamePrefs.Male1Levels.Contains(PlayerPrefs.GetInt(MyGamePrefs.Selected_Level)))
             {
                 Players[0].gameObject.SetActive(true);
                 Players[1].gameObject.SetActive(false);
